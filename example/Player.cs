@@ -140,25 +140,24 @@ public class Player {
 		Time.time += Time.deltaTime;
 		if (!started) {
 			started = true;
-			foreach (MonoBehaviour script in scripts)
-				script.SendMessage("Start");
+			Send("Start");
 		}
-		foreach (MonoBehaviour script in scripts)
-			script.SendMessage("Update");
-		foreach (MonoBehaviour script in scripts)
-			script.SendMessage("FixedUpdate");
-		if (collision != null) {
-			foreach (MonoBehaviour script in scripts)
-				script.SendMessage("OnCollisionEnter", collision);
-		}
+		Send("Update");
+		Send("FixedUpdate");
+		if (collision != null)
+			Send("OnCollisionEnter", collision);
 		foreach (MonoBehaviour script in scripts)
 			script.RunDueTimers();
-		foreach (MonoBehaviour script in scripts)
-			script.SendMessage("OnGUI");
+		Send("OnGUI");
 		if (car)
 			Console.WriteLine(Status());
 		if (Application.loadedLevelName != scene)
 			Load(Application.loadedLevelName);
+	}
+
+	void Send (string methodName, object value = null) {
+		foreach (MonoBehaviour script in scripts)
+			script.SendMessage(methodName, value);
 	}
 
 	WheelCollider[] Wheels () {
