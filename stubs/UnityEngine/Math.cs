@@ -85,8 +85,12 @@ namespace UnityEngine {
 
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp(t, 0, 1); }
 
+		internal static string Text (float value) {
+			return value.ToString("0.###", CultureInfo.InvariantCulture);
+		}
+
 		internal static string Format (params float[] values) {
-			return "(" + string.Join(", ", Array.ConvertAll(values, v => v.ToString("0.###", CultureInfo.InvariantCulture))) + ")";
+			return "(" + string.Join(", ", Array.ConvertAll(values, Text)) + ")";
 		}
 	}
 

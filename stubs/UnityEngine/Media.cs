@@ -18,7 +18,7 @@ namespace UnityEngine {
 		}
 
 		public void Play () {
-			Console.WriteLine("Play " + (clip ? clip.name : "nothing") + " pitch " + pitch.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture));
+			Console.WriteLine("Play " + (clip ? clip.name : "nothing") + " pitch " + Mathf.Text(pitch));
 		}
 	}
 
