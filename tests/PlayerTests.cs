@@ -35,8 +35,12 @@ public class PlayerTests {
 		string output = Run("click=10,10");
 		Assert.Contains("DrawTexture (192, 135, 1536, 360) Logo", output);
 		Assert.Equal(54, menu.skin.button.fontSize);
+		Assert.Contains("Label (0, 1030, 1920, 50) \"Airplane Flight Battle 3D\"", output);
 		Assert.DoesNotContain("LoadLevel", output);
 		Assert.Equal("Start", player.scene);
+
+		menu.skin = null;
+		Assert.Contains("Button (720, 864, 480, 96) \"START\"", Run(""));
 
 		Assert.Contains("LoadLevel Drift", Run("click=960,900"));
 		Assert.Equal("Drift", player.scene);
