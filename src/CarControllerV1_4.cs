@@ -422,12 +422,12 @@ public class CarControllerV1_4 : MonoBehaviour {
 
 	void Braking(){
 
-		// These are struct copies, with FLwheelFriction read from RL and so on. A change only
-		// takes effect when it is assigned back below.
-		WheelFrictionCurve FLwheelFriction = Wheel_RL.sidewaysFriction;
-		WheelFrictionCurve FRwheelFriction = Wheel_RR.sidewaysFriction;
-		WheelFrictionCurve RearwheelFriction = Wheel_FL.sidewaysFriction;
-		WheelFrictionCurve RearwheelFriction2 = Wheel_FR.sidewaysFriction;
+		// These are struct copies, so a change only takes effect when it is assigned back below,
+		// where the two front curves are assigned crosswise.
+		WheelFrictionCurve RLwheelFriction = Wheel_RL.sidewaysFriction;
+		WheelFrictionCurve RRwheelFriction = Wheel_RR.sidewaysFriction;
+		WheelFrictionCurve FLwheelFriction = Wheel_FL.sidewaysFriction;
+		WheelFrictionCurve FRwheelFriction = Wheel_FR.sidewaysFriction;
 
 		// Handbrake: rears get full Brake and fronts half. Sideways stiffness drops to
 		// handbrakeStiffness at the rear and twice that at the front; Brake 100 gives 100/50.
@@ -436,15 +436,15 @@ public class CarControllerV1_4 : MonoBehaviour {
 			Wheel_RR.brakeTorque = Brake;
 			Wheel_FL.brakeTorque = Brake/2;
 			Wheel_FR.brakeTorque = Brake/2;
-			FLwheelFriction.stiffness = handbrakeStiffness;
-			FRwheelFriction.stiffness = handbrakeStiffness;
-			RearwheelFriction.stiffness = handbrakeStiffness*2;
-			RearwheelFriction2.stiffness = handbrakeStiffness*2;
+			RLwheelFriction.stiffness = handbrakeStiffness;
+			RRwheelFriction.stiffness = handbrakeStiffness;
+			FLwheelFriction.stiffness = handbrakeStiffness*2;
+			FRwheelFriction.stiffness = handbrakeStiffness*2;
 			
-			Wheel_FL.sidewaysFriction = RearwheelFriction2;
-			Wheel_FR.sidewaysFriction= RearwheelFriction;
-			Wheel_RL.sidewaysFriction = FLwheelFriction;
-			Wheel_RR.sidewaysFriction = FRwheelFriction;
+			Wheel_FL.sidewaysFriction = FRwheelFriction;
+			Wheel_FR.sidewaysFriction= FLwheelFriction;
+			Wheel_RL.sidewaysFriction = RLwheelFriction;
+			Wheel_RR.sidewaysFriction = RRwheelFriction;
 				
 		} else {
 			// All brake torque is cleared every step, and stiffness returns to
@@ -454,15 +454,15 @@ public class CarControllerV1_4 : MonoBehaviour {
 			Wheel_FL.brakeTorque = 0;
 			Wheel_FR.brakeTorque = 0;
 
-			FLwheelFriction.stiffness = StiffnessRear;
-			FRwheelFriction.stiffness = StiffnessRear;
-			RearwheelFriction.stiffness = StiffnessFront;
-			RearwheelFriction2.stiffness = StiffnessFront;
+			RLwheelFriction.stiffness = StiffnessRear;
+			RRwheelFriction.stiffness = StiffnessRear;
+			FLwheelFriction.stiffness = StiffnessFront;
+			FRwheelFriction.stiffness = StiffnessFront;
 			
-			Wheel_FL.sidewaysFriction = RearwheelFriction2;
-			Wheel_FR.sidewaysFriction= RearwheelFriction;
-			Wheel_RL.sidewaysFriction = FLwheelFriction;
-			Wheel_RR.sidewaysFriction = FRwheelFriction;
+			Wheel_FL.sidewaysFriction = FRwheelFriction;
+			Wheel_FR.sidewaysFriction= FLwheelFriction;
+			Wheel_RL.sidewaysFriction = RLwheelFriction;
+			Wheel_RR.sidewaysFriction = RRwheelFriction;
 
 			//Automatic Brake
 			if(motorInput < 0 && Wheel_FL.rpm > 0){
