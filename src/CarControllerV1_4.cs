@@ -400,8 +400,8 @@ public class CarControllerV1_4 : MonoBehaviour {
 		RearLeftWheelT.transform.rotation = Wheel_RL.transform.rotation * Quaternion.Euler( RotationValueRL,  0, 0 );
 		RotationValueRL += Wheel_RL.rpm *6 * Time.deltaTime;
 
-		WheelHit CorrespondingCollliderHit2;
-		Wheel_RL.GetGroundHit( out CorrespondingCollliderHit2 );
+		WheelHit CorrespondingCollliderHitRL;
+		Wheel_RL.GetGroundHit( out CorrespondingCollliderHitRL );
 
 		//RearRightWheel Align
 		RaycastHit hit3;
